@@ -9,6 +9,24 @@ namespace Testbox
 
 	public partial class Form1 : System.Windows.Forms.Form
 	{
+		public Form1()
+		{
+			InitializeComponent();
+
+			// licence from the registry, 0 where it is absent
+			int intLicens=0;
+			RegistryKey key=Registry.CurrentUser.OpenSubKey("Software\\Testbox");
+			if (key!=null)
+			{
+				intLicens=(int)key.GetValue("Licence",0);
+				key.Close();
+			}
+			updateTabFunctions(intLicens);
+
+			// start with format 120
+			comboFormat.SelectedItem="120";
+		}
+
 		// disable some functions if license does not include this function
 		private void updateTabFunctions(int intLicens)
 		{
@@ -122,7 +140,6 @@ namespace Testbox
 				textRXMMSI.Visible=true;
 				labelRXMMSI.Visible=true;
 				text2teleMsg.Visible=true;
-				text2teleMsg.MaxLength=24;
 				label2Telecmd.Visible=true;
 				checkBoxNoInformation.Visible=true;
 				checkBoxNoInformation.Enabled=true;
@@ -135,6 +152,7 @@ namespace Testbox
 				object[] o32 = {"100"};
 				comboCategory.Items.AddRange(o32);
 				comboCategory.SelectedItem="100";
+				text2teleMsg.MaxLength=24;
 				comboTelecommand1.Items.Clear();
 				object[] o33 = {"100","101","105","106"};
 				comboTelecommand1.Items.AddRange(o33);
@@ -475,9 +493,6 @@ namespace Testbox
 					textRXMMSI.Visible=true;
 					labelRXMMSI.Visible=true;
 				}
-				// The MMSI label is shown for every format under category 103, but the text box
-				// only for format 120.
-				labelRXMMSI.Visible=true;
 				// clear interrogation telecommand ComboBox
 				comboTelecommand1.Items.Clear();
 				comboTelecommand1.Text="";
