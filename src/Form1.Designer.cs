@@ -25,7 +25,9 @@ namespace Testbox
 			tabDSC=new TabPage();
 			tabAIS=new TabPage();
 			tabSettings=new TabPage();
+			serialPort1=new System.IO.Ports.SerialPort(components);
 			btnOpenComport=new Button();
+			comboComport=new ComboBox();
 			buttonLogfile=new Button();
 			textFileName=new TextBox();
 			comboFormat=new ComboBox();
@@ -77,6 +79,9 @@ namespace Testbox
 			btnOpenComport.Location=new Point(10,10);
 			btnOpenComport.Size=new Size(100,23);
 			btnOpenComport.Click+=new System.EventHandler(btnOpenComport_Click);
+			comboComport.Name="comboComport";
+			comboComport.Location=new Point(120,11);
+			comboComport.Size=new Size(300,21);
 			buttonLogfile.Name="buttonLogfile";
 			buttonLogfile.Text="Logfile...";
 			buttonLogfile.Location=new Point(10,40);
@@ -85,7 +90,7 @@ namespace Testbox
 			textFileName.Name="textFileName";
 			textFileName.Location=new Point(120,41);
 			textFileName.Size=new Size(300,20);
-			tabSettings.Controls.AddRange(new Control[] {btnOpenComport, buttonLogfile, textFileName});
+			tabSettings.Controls.AddRange(new Control[] {btnOpenComport, comboComport, buttonLogfile, textFileName});
 
 			// tabDSC, row format and category
 			comboFormat.Name="comboFormat";
@@ -228,7 +233,9 @@ namespace Testbox
 		private TabPage tabDSC;
 		private TabPage tabAIS;
 		private TabPage tabSettings;
+		private System.IO.Ports.SerialPort serialPort1;
 		private Button btnOpenComport;
+		private ComboBox comboComport;
 		private Button buttonLogfile;
 		private TextBox textFileName;
 		private ComboBox comboFormat;

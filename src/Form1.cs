@@ -6,6 +6,7 @@ namespace Testbox
 	using Microsoft.Win32;
 	using System.Windows.Forms;
 	using System.Runtime.InteropServices;
+	using System.IO.Ports;
 
 	public partial class Form1 : System.Windows.Forms.Form
 	{
@@ -22,6 +23,9 @@ namespace Testbox
 				key.Close();
 			}
 			updateTabFunctions(intLicens);
+
+			// the comports of this machine
+			comboComport.Items.AddRange(SerialPort.GetPortNames());
 
 			// start with format 120
 			comboFormat.SelectedItem="120";
@@ -55,6 +59,30 @@ namespace Testbox
 		private void btnOpenComport_Click(object sender, System.EventArgs e)
 		{
 			OpenComport();
+		}
+
+		// open the comport to the radio
+		private void OpenComport()
+		{
+			try
+			{
+				serialPort1.PortName=comboComport.Text;
+				serialPort1.Open();
+				btnOpenComport.Enabled=false;
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message);
+			}
+		}
+
+		// stop what is being sent to the radio
+		private void StopRemoteFunktion()
+		{
+			if (serialPort1.IsOpen)
+			{
+				serialPort1.DiscardOutBuffer();
+			}
 		}
 
 		// Eventhandler buttonLogfile

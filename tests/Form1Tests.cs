@@ -2,7 +2,9 @@ namespace Testbox.Tests
 {
 	using System;
 	using System.IO;
+	using System.IO.Ports;
 	using System.Linq;
+	using System.Reflection;
 	using System.Windows.Forms;
 	using Microsoft.Win32;
 	using Xunit;
@@ -102,6 +104,27 @@ namespace Testbox.Tests
 				Assert.All(shown.Split(','),name=>Assert.True(Find<Control>(form,name).Visible,name));
 				Assert.All(hidden.Split(','),name=>Assert.False(Find<Control>(form,name).Visible,name));
 				Assert.Equal(maxLength,Find<TextBox>(form,"text2teleMsg").MaxLength);
+			}
+		}
+
+		[Theory]
+		[InlineData(true)]
+		[InlineData(false)]
+		public void OpenComport(bool radio)
+		{
+			using (Form1 form=Open(0,"tabSettings"))
+			{
+				bool answered=false;
+				Button btnOpenComport=Find<Button>(form,"btnOpenComport");
+				Find<ComboBox>(form,"comboComport").Text=radio ? Environment.GetEnvironmentVariable("TESTBOX_PORT") : "";
+				using (Answer(dialog=>{answered=true; dialog.Close();}))
+				{
+					btnOpenComport.PerformClick();
+				}
+				SerialPort serialPort1=(SerialPort)typeof(Form1).GetField("serialPort1",BindingFlags.NonPublic|BindingFlags.Instance).GetValue(form);
+				Assert.Equal(radio,serialPort1.IsOpen);
+				Assert.Equal(!radio,btnOpenComport.Enabled);
+				Assert.Equal(!radio,answered);
 			}
 		}
 
