@@ -166,6 +166,7 @@ namespace Testbox
 			{
 				// index 123 / DSE
 				textRXMMSI.Visible=true;
+				textRXMMSI.Enabled=true;
 				labelRXMMSI.Visible=true;
 				text2teleMsg.Visible=true;
 				label2Telecmd.Visible=true;
@@ -280,7 +281,9 @@ namespace Testbox
 				label2Telecmd.Visible=false;
 				labelCategory.Visible=false;
 				comboCategory.Visible=false;
+				comboCategory.Text="";
 				label1Telecommand.Visible=false;
+				label1VTSsymbol.Visible=false;
 				comboTelecommand1.Visible=false;
 				comboTelecommand2.Visible=false;
 				comboENDmsg.Enabled=true;
@@ -309,6 +312,7 @@ namespace Testbox
 				comboCategory.Enabled=false;
 				labelCategory.Visible=false;
 				comboCategory.Visible=false;
+				comboCategory.Text="";
 				comboBoxNatureOfDistress.Visible=true;
 				comboBoxNatureOfDistress.Items.Clear();
 				object[] o153 = {"100","101","102","103","104","105","106","107","108","109","110","112"};

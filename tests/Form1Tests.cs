@@ -68,7 +68,7 @@ namespace Testbox.Tests
 			}
 		}
 
-		// lists: "combo=item,item;combo=item", shown and hidden: "control,control"
+		// lists: "combo=item,item;combo=item", shown (visible and enabled) and hidden: "control,control"
 		[Theory]
 		// format: each branch of comboFormat_SelectedIndexChanged, with the category that it selects
 		[InlineData("102",null,"comboCategory=108,110;comboTelecommand1=109,113;comboTelecommand2=126;comboENDmsg=127","groupBoxArea,comboTelecommand2","textRXMMSI,labelRXMMSI",18)]
@@ -87,7 +87,11 @@ namespace Testbox.Tests
 		[InlineData("116","110","comboTelecommand1=100;comboTelecommand2=110,111,126;comboENDmsg=127","comboTelecommand2,text2teleMsg","textRXMMSI,labelDistressID",18)]
 		[InlineData("102","110","comboTelecommand1=109,113;comboTelecommand2=110,111,126","comboTelecommand2,text2teleMsg","textRXMMSI,labelRXMMSI",18)]
 		[InlineData("114","108","comboTelecommand1=100,101,103,118;comboENDmsg=117,122,127","comboTelecommand2,label1Telecommand","textRXMMSI,labelRXMMSI,label1VTSsymbol",18)]
-		public void ComposeCall(string format, string category, string lists, string shown, string hidden, int maxLength)
+		// format then: a format chosen after format and category
+		[InlineData("120","103","comboENDmsg=127","labelNatureOfDistress,comboBoxNatureOfDistress,groupPositionInput","label1VTSsymbol,textVTS1,comboCategory",18,"112")]
+		[InlineData("120","103","comboENDmsg=117,122,127","buttonTMF,comboENDmsg","label1VTSsymbol,textVTS1,comboTelecommand1",18,"121")]
+		[InlineData("102",null,"comboCategory=100","textRXMMSI,labelRXMMSI,text2teleMsg","groupBoxArea",24,"123")]
+		public void ComposeCall(string format, string category, string lists, string shown, string hidden, int maxLength, string then=null)
 		{
 			using (Form1 form=Open(2,"tabDSC"))
 			{
@@ -96,12 +100,16 @@ namespace Testbox.Tests
 				{
 					Find<ComboBox>(form,"comboCategory").SelectedItem=category;
 				}
+				if (then!=null)
+				{
+					Find<ComboBox>(form,"comboFormat").SelectedItem=then;
+				}
 				foreach (string list in lists.Split(';'))
 				{
 					string[] nameItems=list.Split('=');
 					Assert.Equal(nameItems[1],string.Join(",",Find<ComboBox>(form,nameItems[0]).Items.Cast<object>()));
 				}
-				Assert.All(shown.Split(','),name=>Assert.True(Find<Control>(form,name).Visible,name));
+				Assert.All(shown.Split(','),name=>Assert.True(Find<Control>(form,name).Visible && Find<Control>(form,name).Enabled,name));
 				Assert.All(hidden.Split(','),name=>Assert.False(Find<Control>(form,name).Visible,name));
 				Assert.Equal(maxLength,Find<TextBox>(form,"text2teleMsg").MaxLength);
 			}
