@@ -809,15 +809,15 @@ namespace Testbox
 		}
 
 		// needed to call the c++ module
-		private unsafe void MarshalString(string s, std.av* os)
+		private unsafe void MarshalString(string s, std.basic_string* os)
 		{
 			// The ANSI copy lives in unmanaged memory, so it must be released with FreeHGlobal
-			// after Module1.bzn returns; the pointer is rebuilt from nativeString and equals p.
+			// after Module1.assign returns; the pointer is rebuilt from nativeString and equals p.
 			IntPtr p = Marshal.StringToHGlobalAnsi(s);
 			sbyte* nativeString = (sbyte*)p.ToPointer();
-			Module1.bzn(os,nativeString);
+			Module1.assign(os,nativeString);
 
-			// Freeing here assumes Module1.bzn has finished with the buffer; anything that keeps
+			// Freeing here assumes Module1.assign has finished with the buffer; anything that keeps
 			// the pointer past this call would read freed memory.
 			IntPtr ptrToNativeString = new IntPtr(nativeString);
 			Marshal.FreeHGlobal(ptrToNativeString);

@@ -1,9 +1,9 @@
-// Stand-in for the C++ module that MarshalString calls: its std::string (std.av) and the
-// assignment of a C string to it (os = chars, Module1.bzn), which a C# build cannot link.
+// Stand-in for the C++ module that MarshalString calls: its std::string (std.basic_string) and
+// the assignment of a C string to it (os = chars, Module1.assign), which a C# build cannot link.
 namespace std
 {
 	// std::string: its own NUL-terminated copy of the characters in unmanaged memory
-	public unsafe struct av
+	public unsafe struct basic_string
 	{
 		public sbyte* chars;
 	}
@@ -12,7 +12,7 @@ namespace std
 // os = chars: copies the characters, so the caller may free its buffer, and frees the old copy
 public static unsafe class Module1
 {
-	public static void bzn(std.av* os, sbyte* chars)
+	public static void assign(std.basic_string* os, sbyte* chars)
 	{
 		int length=0;
 		while (chars[length]!=0)
