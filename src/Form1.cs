@@ -121,8 +121,7 @@ namespace Testbox
 			// set End Message list to standard
 			comboENDmsg.Items.Clear();
 			// Default end-of-message codes; formats 116, 102 and 112 replace them with "127" only.
-			object[] o7 = {"117","122","127"};
-			comboENDmsg.Items.AddRange(o7);
+			comboENDmsg.Items.AddRange(new object[] {"117","122","127"});
 
 			// standard not visible
 			labelCategory.Visible=true;
@@ -132,8 +131,7 @@ namespace Testbox
 			textDSCSec.Visible=false;
 			labelDSCSec.Visible=false;
 			comboTelecommand2.Items.Clear();
-			object[] o8 = {"126",""};
-			comboTelecommand2.Items.AddRange(o8);
+			comboTelecommand2.Items.AddRange(new object[] {"126",""});
 			comboTelecommand2.SelectedItem="126";
 			groupBoxArea.Visible=false;
 
@@ -156,8 +154,7 @@ namespace Testbox
 				comboTelecommand1.Visible=true;
 				comboTelecommand2.Visible=true;
 				comboCategory.Items.Clear();
-				object[] o21 = {"100","103","108","112"};
-				comboCategory.Items.AddRange(o21);
+				comboCategory.Items.AddRange(new object[] {"100","103","108","112"});
 				comboCategory.SelectedItem="100";
 				comboENDmsg.Enabled=true;
 				groupPositionInput.Visible=false;
@@ -178,13 +175,11 @@ namespace Testbox
 				comboTelecommand1.Visible=true;
 				comboTelecommand2.Visible=true;
 				comboCategory.Items.Clear();
-				object[] o32 = {"100"};
-				comboCategory.Items.AddRange(o32);
+				comboCategory.Items.AddRange(new object[] {"100"});
 				comboCategory.SelectedItem="100";
 				text2teleMsg.MaxLength=24;
 				comboTelecommand1.Items.Clear();
-				object[] o33 = {"100","101","105","106"};
-				comboTelecommand1.Items.AddRange(o33);
+				comboTelecommand1.Items.AddRange(new object[] {"100","101","105","106"});
 				comboTelecommand1.SelectedItem="100";
 				comboENDmsg.Enabled=true;
 				groupPositionInput.Visible=false;
@@ -205,14 +200,12 @@ namespace Testbox
 				comboTelecommand1.Visible=true;
 				comboTelecommand2.Visible=true;
 				comboCategory.Items.Clear();
-				object[] o41 = {"103","108","110","112"};
-				comboCategory.Items.AddRange(o41);
+				comboCategory.Items.AddRange(new object[] {"103","108","110","112"});
 				comboCategory.SelectedItem="108";
 				// Format 116 allows only end code 127, so the list holds that one entry and the
 				// combo is locked.
 				comboENDmsg.Items.Clear();
-				object[] o43 = {"127"};
-				comboENDmsg.Items.AddRange(o43);
+				comboENDmsg.Items.AddRange(new object[] {"127"});
 				comboENDmsg.SelectedItem="127";
 				comboENDmsg.Enabled=false;
 				groupPositionInput.Visible=false;
@@ -238,12 +231,10 @@ namespace Testbox
 				comboTelecommand1.Visible=true;
 				comboTelecommand2.Visible=true;
 				comboCategory.Items.Clear();
-				object[] o99 = {"108","110"};
-				comboCategory.Items.AddRange(o99);
+				comboCategory.Items.AddRange(new object[] {"108","110"});
 				comboCategory.SelectedItem="108";
 				comboTelecommand1.Items.Clear();
-				object[] o101 = {"109","113"};
-				comboTelecommand1.Items.AddRange(o101);
+				comboTelecommand1.Items.AddRange(new object[] {"109","113"});
 				comboTelecommand1.SelectedItem="109";
 				comboTelecommand2.Items.Clear();
 				// This check runs right after SelectedItem was set to "108", so the list below is
@@ -251,20 +242,17 @@ namespace Testbox
 				// only through comboCategory_SelectedIndexChanged.
 				if(comboCategory.SelectedItem=="110")
 				{
-					object[] o1031 = {"110","111","126"};
-					comboTelecommand2.Items.AddRange(o1031);
+					comboTelecommand2.Items.AddRange(new object[] {"110","111","126"});
 				}
 				else
 				{
-					object[] o1032 = {"126"};
-					comboTelecommand2.Items.AddRange(o1032);
+					comboTelecommand2.Items.AddRange(new object[] {"126"});
 				}
 				comboTelecommand2.SelectedItem="126";
 				comboTelecommand2.Visible=true;
 				// Format 102 also uses the fixed end code 127, so the combo is locked as for 116.
 				comboENDmsg.Items.Clear();
-				object[] o1016 = {"127"};
-				comboENDmsg.Items.AddRange(o1016);
+				comboENDmsg.Items.AddRange(new object[] {"127"});
 				comboENDmsg.SelectedItem="127";
 				comboENDmsg.Enabled=false;
 				groupPositionInput.Visible=false;
@@ -315,15 +303,13 @@ namespace Testbox
 				comboCategory.Text="";
 				comboBoxNatureOfDistress.Visible=true;
 				comboBoxNatureOfDistress.Items.Clear();
-				object[] o153 = {"100","101","102","103","104","105","106","107","108","109","110","112"};
-				comboBoxNatureOfDistress.Items.AddRange(o153);
+				comboBoxNatureOfDistress.Items.AddRange(new object[] {"100","101","102","103","104","105","106","107","108","109","110","112"});
 				comboBoxNatureOfDistress.SelectedItem="100";
 				labelNatureOfDistress.Visible=true;
 				comboTelecommand2.Visible=false;
 				// set End Message list
 				comboENDmsg.Items.Clear();
-				object[] o151 = {"127"};
-				comboENDmsg.Items.AddRange(o151);
+				comboENDmsg.Items.AddRange(new object[] {"127"});
 				comboENDmsg.SelectedItem="127";
 				comboENDmsg.Enabled=true;
 				labelMessage.Visible=false;
@@ -342,8 +328,7 @@ namespace Testbox
 				comboTelecommand1.Enabled=true;
 				comboTelecommand2.Enabled=true;
 				comboCategory.Items.Clear();
-				object[] o161 = {"100","103","108","112"};
-				comboCategory.Items.AddRange(o161);
+				comboCategory.Items.AddRange(new object[] {"100","103","108","112"});
 				comboCategory.SelectedItem="100";
 				comboENDmsg.Enabled=true;
 				// do not show position input
@@ -496,8 +481,7 @@ namespace Testbox
 
 			// set to standard acknowladge
 			comboENDmsg.Items.Clear();
-			object[] o5 = {"117","122","127"};
-			comboENDmsg.Items.AddRange(o5);
+			comboENDmsg.Items.AddRange(new object[] {"117","122","127"});
 
 			// DSE
 			textDSCSec.Visible=false;
@@ -598,8 +582,7 @@ namespace Testbox
 				//same as format 112 but OPTIONAL interrogation telecommand (COMBOBOX is empty and enabled)
 				comboTelecommand1.Enabled=true;
 				comboBoxNatureOfDistress.Items.Clear();
-				object[] o15 = {"100","101","102","103","104","105","106","107","108","109","110","112"};
-				comboBoxNatureOfDistress.Items.AddRange(o15);
+				comboBoxNatureOfDistress.Items.AddRange(new object[] {"100","101","102","103","104","105","106","107","108","109","110","112"});
 				comboBoxNatureOfDistress.SelectedItem="100";
 
 				label2Telecmd.Visible=false;
@@ -620,8 +603,7 @@ namespace Testbox
 				textRXMMSI.Enabled=true;
 				textRXMMSI.Visible=true;
 				comboENDmsg.Items.Clear();
-				object[] o14 = {"117","122","127"};
-				comboENDmsg.Items.AddRange(o14);
+				comboENDmsg.Items.AddRange(new object[] {"117","122","127"});
 				comboENDmsg.Enabled=true;
 				comboENDmsg.SelectedItem="117";
 				textBoxDistressID.Visible=true;
