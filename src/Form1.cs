@@ -90,9 +90,8 @@ namespace Testbox
 		{
 			// When the dialog is cancelled, FileName keeps the preset text, so a cancel leaves
 			// textFileName unchanged rather than blanking it.
-			SaveFileDialog save=null;
 			// Save File Dialog
-			save = new SaveFileDialog();
+			SaveFileDialog save = new SaveFileDialog();
 			// Add a filter for a csv messages files
 			save.Filter = "Csv messages|*.csv";
 			save.Title = "Save a csv Message";
@@ -629,10 +628,7 @@ namespace Testbox
 					// Under formats 116 and 120 the nature-of-distress label is moved to 65,59 to
 					// sit where the telecommand label would be; other formats keep its designer
 					// position.
-					System.Drawing.Point p = new System.Drawing.Point();
-					p.X=65;
-					p.Y=59;
-					labelNatureOfDistress.Location=p;
+					labelNatureOfDistress.Location=new Point(65,59);
 					labelNatureOfDistress.Visible=true;
 					comboBoxNatureOfDistress.Visible=true;
 					/* change telecommand1 text on place of nature of distress */
@@ -642,10 +638,7 @@ namespace Testbox
 				else if (comboFormat.Text=="120")
 				{
 					comboENDmsg.SelectedItem="127";
-					System.Drawing.Point p = new System.Drawing.Point();
-					p.X=65;
-					p.Y=59;
-					labelNatureOfDistress.Location=p;
+					labelNatureOfDistress.Location=new Point(65,59);
 					comboBoxNatureOfDistress.Visible=true;
 					labelNatureOfDistress.Visible=true;
 					/* change telecommand1 text on place of nature of distress */
@@ -794,15 +787,14 @@ namespace Testbox
 		private unsafe void MarshalString(string s, std.basic_string* os)
 		{
 			// The ANSI copy lives in unmanaged memory, so it must be released with FreeHGlobal
-			// after Module1.assign returns; the pointer is rebuilt from nativeString and equals p.
+			// after Module1.assign returns.
 			IntPtr p = Marshal.StringToHGlobalAnsi(s);
 			sbyte* nativeString = (sbyte*)p.ToPointer();
 			Module1.assign(os,nativeString);
 
 			// Freeing here assumes Module1.assign has finished with the buffer; anything that keeps
 			// the pointer past this call would read freed memory.
-			IntPtr ptrToNativeString = new IntPtr(nativeString);
-			Marshal.FreeHGlobal(ptrToNativeString);
+			Marshal.FreeHGlobal(p);
 		} // MarshalString
 	} // public partial class Form1 : System.Windows.Forms.Form
 } // End namespace Testbox
